@@ -34,6 +34,7 @@ namespace FATaskWebDAVprog
 			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.ToolStripMenuItem_WebDAV = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItem_NetCut = new System.Windows.Forms.ToolStripMenuItem();
+			this.ToolStripMenuItem_Setting = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItem_Finish = new System.Windows.Forms.ToolStripMenuItem();
 			this.comboBox1 = new System.Windows.Forms.ComboBox();
 			this.button1 = new System.Windows.Forms.Button();
@@ -53,9 +54,10 @@ namespace FATaskWebDAVprog
 			this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ToolStripMenuItem_WebDAV,
             this.ToolStripMenuItem_NetCut,
+            this.ToolStripMenuItem_Setting,
             this.ToolStripMenuItem_Finish});
 			this.contextMenuStrip1.Name = "contextMenuStrip1";
-			this.contextMenuStrip1.Size = new System.Drawing.Size(147, 70);
+			this.contextMenuStrip1.Size = new System.Drawing.Size(147, 92);
 			// 
 			// ToolStripMenuItem_WebDAV
 			// 
@@ -70,6 +72,13 @@ namespace FATaskWebDAVprog
 			this.ToolStripMenuItem_NetCut.Size = new System.Drawing.Size(146, 22);
 			this.ToolStripMenuItem_NetCut.Text = "FlashAir切断";
 			this.ToolStripMenuItem_NetCut.Click += new System.EventHandler(this.ToolStripMenuItem_NetCut_Click);
+			// 
+			// ToolStripMenuItem_Setting
+			// 
+			this.ToolStripMenuItem_Setting.Name = "ToolStripMenuItem_Setting";
+			this.ToolStripMenuItem_Setting.Size = new System.Drawing.Size(146, 22);
+			this.ToolStripMenuItem_Setting.Text = "設定";
+			this.ToolStripMenuItem_Setting.Click += new System.EventHandler(this.ToolStripMenuItem_Setting_Click);
 			// 
 			// ToolStripMenuItem_Finish
 			// 
@@ -124,6 +133,7 @@ namespace FATaskWebDAVprog
 		public System.Windows.Forms.ComboBox comboBox1;
 		private System.Windows.Forms.Button button1;
 		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem_NetCut;
+		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem_Setting;
 		private System.Windows.Forms.Timer timer1;
 	}
 }

@@ -51,6 +51,7 @@ namespace FATaskWebDAVprog
 			fanet = new FANetworkClass();
 			this.ToolStripMenuItem_WebDAV.Text = StringManager.GetMessage("ID_WDSOFT_MENU1");
 			this.ToolStripMenuItem_NetCut.Text = StringManager.GetMessage("ID_WDSOFT_MENU2");
+			this.ToolStripMenuItem_Setting.Text = StringManager.GetMessage("ID_WDSOFT_MENU3");
 			this.ToolStripMenuItem_Finish.Text = StringManager.GetMessage("ID_WDSOFT_MENU4");
 		}
 

@@ -17,6 +17,12 @@ namespace FATaskWebDAVprog
 		public Form_Setting()
 		{
 			InitializeComponent();
+			this.Text = StringManager.GetMessage("ID_WDSOFT_SETTITLE");
+			this.lb_Msg.Text = StringManager.GetMessage("ID_WDSOFT_SETMSG");
+			this.lb_ssid.Text = StringManager.GetMessage("ID_WDSOFT_SSID");
+			this.lb_pass.Text = StringManager.GetMessage("ID_WDSOFT_PASS");
+			this.bt_OK.Text = StringManager.GetMessage("ID_WDSOFT_OK");
+			this.bt_Cancel.Text = StringManager.GetMessage("ID_WDSOFT_CANCEL");
 		}
 	}
 }

@@ -12,5 +12,14 @@ namespace FATaskWebDAVprog.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://flashair/")]
+        public string FlashAirURL {
+            get {
+                return ((string)(this["FlashAirURL"]));
+            }
+        }
     }
 }
