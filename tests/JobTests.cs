@@ -24,15 +24,7 @@ namespace FATaskWebDAVprog.Tests
 		[Fact]
 		public void Settings_SavesTheCardThatConnectReads()
 		{
-			using (Form1 f = Started())
-			{
-				OnDialog(d =>
-				{
-					((TextBox)Field(d, "tb_ssid")).Text = "FA_CARD";
-					((TextBox)Field(d, "tb_pass")).Text = "secret123";
-				});
-				Click(f, "ToolStripMenuItem_Setting");
-			}
+			Assert.True(Settings("FA_CARD", "secret123"));
 			NetInfo[] cards = new NetInfo[64];
 			Assert.Equal(1, FA_CardManeClass.getInstance().GetNetInfo(ref cards));
 			Assert.Equal("FA_CARD", cards[0].ni_ssid);

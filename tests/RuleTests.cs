@@ -34,19 +34,8 @@ namespace FATaskWebDAVprog.Tests
 		[InlineData("FA_CARD", "abcde")]
 		public void Settings_EmptySsidOrShortPasswordSavesNothing(string ssid, string pass)
 		{
-			bool shown = false;
-			using (Form1 f = Started())
-			{
-				OnDialog(d =>
-				{
-					shown = true;
-					((TextBox)Field(d, "tb_ssid")).Text = ssid;
-					((TextBox)Field(d, "tb_pass")).Text = pass;
-				});
-				Click(f, "ToolStripMenuItem_Setting");
-			}
+			Assert.True(Settings(ssid, pass));
 			NetInfo[] cards = new NetInfo[64];
-			Assert.True(shown);
 			Assert.True(FA_CardManeClass.getInstance().GetNetInfo(ref cards) < 0);
 		}
 

@@ -121,6 +121,24 @@ namespace FATaskWebDAVprog.Tests
 			t.Start();
 		}
 
+		// Enters ssid and pass in the Settings dialog of a started program and clicks OK; false when no
+		// dialog opened.
+		protected static bool Settings(string ssid, string pass)
+		{
+			bool shown = false;
+			using (Form1 f = Started())
+			{
+				OnDialog(d =>
+				{
+					shown = true;
+					((TextBox)Field(d, "tb_ssid")).Text = ssid;
+					((TextBox)Field(d, "tb_pass")).Text = pass;
+				});
+				Click(f, "ToolStripMenuItem_Setting");
+			}
+			return shown;
+		}
+
 		// Clicks Connect and returns the message box's text.
 		protected static string ConnectWarning(Form1 f)
 		{
