@@ -176,8 +176,7 @@ namespace FATaskWebDAVprog
 				//--- それ以外は失敗 ---
 				int rettask = 0;
 				// Success needs both an available network and a card reply with a status below
-				// 400. A reply of 400 or above retries at once without the one-second wait, so 60
-				// is a count of attempts rather than seconds.
+				// 400. Each failed try waits one second before the next, 60 tries in all.
 				for (int ii = 0; ii < 60; ii++)
 				{
 					bool ret_netstate;
@@ -190,6 +189,7 @@ namespace FATaskWebDAVprog
 						buf = (int)st_res;
 						if (buf >= 400)
 						{
+							Thread.Sleep(1000);
 							continue;
 						}
 						rettask = 1;
