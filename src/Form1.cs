@@ -91,10 +91,10 @@ namespace FATaskWebDAVprog
 
 				//--- PCにセットされているFlashAirカードのSSIDとパス情報を読み込む ---
 				NetInfo[] cardInfo = new NetInfo[64];
-				int ret = m_CardInfoMgr.GetNetInfo(ref cardInfo);
+				int cnt = m_CardInfoMgr.GetNetInfo(ref cardInfo);
 				// A negative return means the saved cards could not be read; otherwise it is the
 				// number of filled entries in cardInfo.
-				if (ret < 0)
+				if (cnt < 0)
 				{
 					st_ermsg = StringManager.GetMessage("ID_WDSOFT_ERRMSG2");
 					st_title = StringManager.GetMessage("ID_WDSOFT_CAUTION");
@@ -109,7 +109,6 @@ namespace FATaskWebDAVprog
 					}
 					return;
 				}
-				int cnt = ret;
 
 				// ネットカードの再接続
 				fanet.get_nic_info();
@@ -179,15 +178,11 @@ namespace FATaskWebDAVprog
 				// 400. Each failed try waits one second before the next, 60 tries in all.
 				for (int ii = 0; ii < 60; ii++)
 				{
-					bool ret_netstate;
-					ret_netstate = System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+					bool ret_netstate = System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
 					if (ret_netstate == true)
 					{
-						System.Net.HttpStatusCode st_res;
-						st_res = fanet.checkConnectFA();
-						int buf;
-						buf = (int)st_res;
-						if (buf >= 400)
+						System.Net.HttpStatusCode st_res = fanet.checkConnectFA();
+						if ((int)st_res >= 400)
 						{
 							Thread.Sleep(1000);
 							continue;
