@@ -195,8 +195,8 @@ namespace FATaskWebDAVprog
 
 				if (rettask == 1)
 				{
-					// The credentials are kept only after the card has answered, and are later
-					// used by the disconnect handler.
+					// The credentials are kept only after the card has answered; the disconnect
+					// handler uses the SSID.
 					this.st_cnct_ssid = ssid;
 					this.st_cnct_pass = pass;
 					// --- エクスプローラを起動してFlashAirに接続する ---
