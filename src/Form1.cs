@@ -182,13 +182,11 @@ namespace FATaskWebDAVprog
 					if (ret_netstate == true)
 					{
 						System.Net.HttpStatusCode st_res = fanet.checkConnectFA();
-						if ((int)st_res >= 400)
+						if ((int)st_res < 400)
 						{
-							Thread.Sleep(1000);
-							continue;
+							rettask = 1;
+							break;
 						}
-						rettask = 1;
-						break;
 					}
 					Thread.Sleep(1000);
 				}
